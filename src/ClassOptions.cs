@@ -883,7 +883,7 @@ namespace TextBrowser
         else
           if (baTemp[0] == 0 && baTemp[1] == 0 && baTemp[2] == 0xfe && baTemp[3] == 0xff)
         {
-          return Encoding.UTF32;
+          return new UTF32Encoding(true, true); // UTF-32BE
         }
       }
       catch (Exception)
@@ -931,10 +931,10 @@ namespace TextBrowser
         switch (tCharset.Charset)
         {
           case "UTF-8": return Encoding.UTF8;
-          case "UTF-16BE": return Encoding.Unicode;
+          case "UTF-16BE": return Encoding.BigEndianUnicode;
           case "UTF-16LE": return Encoding.Unicode;
           case "UTF-32LE": return Encoding.UTF32;
-          case "UTF-32BE": return Encoding.BigEndianUnicode;
+          case "UTF-32BE": return new UTF32Encoding(true, true);
           default : return Encoding.ASCII;
         }
       }
