@@ -540,7 +540,7 @@ public class FrmChildMonitor : FrmChildBase
                 }
                 else
                 {
-                    sLine += ClassOptions.TEXTBROWSER_MONITOR_EOF;
+                    sLine += (" " + ClassOptions.TEXTBROWSER_MONITOR_EOF);
 
                 }
             }
