@@ -328,7 +328,7 @@ namespace TextBrowser
 				}
 
 				// special cases
-				if(iPos == 34) tItem.SubItems[3].Text = "&quot;";
+				if(iPos == 35) tItem.SubItems[3].Text = "&quot;";
 				else if(tItem.SubItems[2].Text == "' & '") tItem.SubItems[3].Text = "&amp;";
 				else if(tItem.SubItems[2].Text == "' < '") tItem.SubItems[3].Text = "&lt;";
 				else if(tItem.SubItems[2].Text == "' > '") tItem.SubItems[3].Text = "&gt;";
