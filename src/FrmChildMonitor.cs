@@ -977,7 +977,11 @@ public class FrmChildMonitor : FrmChildBase
 
         for (int i = 0; i < iMax; i++)
         {
-            LisData.Items[i].Selected = false;
+            // Mono's virtual list throws when a row that is not selected is deselected.
+            if (LisData.Items[i].Selected)
+            {
+                LisData.Items[i].Selected = false;
+            }
 
             if (i == (iValue - 1))
             {

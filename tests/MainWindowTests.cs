@@ -56,6 +56,35 @@ namespace TextBrowser.Tests
     }
 
     [Fact]
+    public void BinaryTab_GotoCutAndPasteMoveARow()
+    {
+      string sDir = Dir();
+      byte[] baData = Enumerable.Range(0, 40).Select(i => (byte)i).ToArray();
+      File.WriteAllBytes(sDir + "a.bin", baData);
+      FrmTextBrowser tMain = NewMain(sDir, out _, out _);
+      FrmChildBase tChild = tMain.CreateMDIChild(sDir + "a.bin", FrmChildBase.ChildType.Binary);
+
+      // Goto asks for the row in a modal FrmInput: a timer types row 2 and presses OK.
+      using (Timer tTimer = new Timer { Interval = 200, Enabled = true })
+      {
+        tTimer.Tick += (s, e) =>
+        {
+          foreach (Form tFrm in Application.OpenForms.OfType<FrmInput>().ToList())
+          {
+            tFrm.Controls.Find("EdtInput", true)[0].Text = "2";
+            ((Button)tFrm.Controls.Find("BtnOK", true)[0]).PerformClick();
+          }
+        };
+        tChild.PerformAction(FrmChildBase.ActionType.Goto);
+      }
+      tChild.PerformAction(FrmChildBase.ActionType.Cut);
+      tChild.PerformAction(FrmChildBase.ActionType.Paste);
+      Assert.True(tChild.SaveContent(sDir + "b.bin", false));
+      Assert.Equal(baData.Take(16).Concat(baData.Skip(32)).Concat(baData.Skip(16).Take(16)), File.ReadAllBytes(sDir + "b.bin"));
+      tMain.Close();
+    }
+
+    [Fact]
     public void FindInFilesOpen_MakesTextTabThatSavesInItsCharsetAndClosingRemovesIt()
     {
       string sDir = Dir();
