@@ -739,8 +739,8 @@ public class FrmChildMonitor : FrmChildBase
         sOverride = "0";
 
         // The value field is prefilled with the bytes about to be overwritten, separated by
-        // spaces.
-        if ((iStart + iAmount) <= m_lbData.Count)
+        // spaces. An unparsable address gives -1, which SetBytes rejects, so nothing is read then.
+        if (iStart >= 0 && (iStart + iAmount) <= m_lbData.Count)
         {
             sOverride = "";
 

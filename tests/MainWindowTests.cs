@@ -32,6 +32,23 @@ namespace TextBrowser.Tests
       return tMain;
     }
 
+    // Runs tAction while a timer types sText into each modal FrmInput and presses OK.
+    static void AnswerInputs(string sText, Action tAction)
+    {
+      using (Timer tTimer = new Timer { Interval = 200, Enabled = true })
+      {
+        tTimer.Tick += (s, e) =>
+        {
+          foreach (Form tFrm in Application.OpenForms.OfType<FrmInput>().ToList())
+          {
+            tFrm.Controls.Find("EdtInput", true)[0].Text = sText;
+            ((Button)tFrm.Controls.Find("BtnOK", true)[0]).PerformClick();
+          }
+        };
+        tAction();
+      }
+    }
+
     [Fact]
     public void BinaryTab_PutsByteMenusOnMainMenuAndFileSaveWritesIt()
     {
@@ -64,23 +81,27 @@ namespace TextBrowser.Tests
       FrmTextBrowser tMain = NewMain(sDir, out _, out _);
       FrmChildBase tChild = tMain.CreateMDIChild(sDir + "a.bin", FrmChildBase.ChildType.Binary);
 
-      // Goto asks for the row in a modal FrmInput: a timer types row 2 and presses OK.
-      using (Timer tTimer = new Timer { Interval = 200, Enabled = true })
-      {
-        tTimer.Tick += (s, e) =>
-        {
-          foreach (Form tFrm in Application.OpenForms.OfType<FrmInput>().ToList())
-          {
-            tFrm.Controls.Find("EdtInput", true)[0].Text = "2";
-            ((Button)tFrm.Controls.Find("BtnOK", true)[0]).PerformClick();
-          }
-        };
-        tChild.PerformAction(FrmChildBase.ActionType.Goto);
-      }
+      // Goto asks for the row in a modal FrmInput.
+      AnswerInputs("2", () => tChild.PerformAction(FrmChildBase.ActionType.Goto));
       tChild.PerformAction(FrmChildBase.ActionType.Cut);
       tChild.PerformAction(FrmChildBase.ActionType.Paste);
       Assert.True(tChild.SaveContent(sDir + "b.bin", false));
       Assert.Equal(baData.Take(16).Concat(baData.Skip(32)).Concat(baData.Skip(16).Take(16)), File.ReadAllBytes(sDir + "b.bin"));
+      tMain.Close();
+    }
+
+    [Fact]
+    public void BinaryTab_SetBytesWithUnparsableAddressLeavesDataAlone()
+    {
+      string sDir = Dir();
+      File.WriteAllBytes(sDir + "a.bin", new byte[] { 1, 2, 3 });
+      FrmTextBrowser tMain = NewMain(sDir, out _, out _);
+      FrmChildBase tChild = tMain.CreateMDIChild(sDir + "a.bin", FrmChildBase.ChildType.Binary);
+
+      // Both dialogs (address, then amount and value) get "zz" and OK, as from the Edit menu.
+      AnswerInputs("zz", () => Call(tChild, "MenSetBytes_Click"));
+      Assert.True(tChild.SaveContent(sDir + "b.bin", false));
+      Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(sDir + "b.bin"));
       tMain.Close();
     }
 
