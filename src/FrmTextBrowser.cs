@@ -179,6 +179,12 @@ namespace TextBrowser
       TabMain.Focus();
       TabMain.TabPages.Remove(tChild.m_tTabPage);
       tChild.m_tTabPage = null;
+      // Mono: the page that takes the removed page's index is selected but left hidden, so it
+      // is shown here.
+      if (TabMain.SelectedTab != null)
+      {
+        TabMain.SelectedTab.Show();
+      }
       UpdateMenuMerge(GetChild(TabMain.SelectedTab));
     }
 

@@ -69,6 +69,11 @@ namespace TextBrowser.Tests
       Assert.False(HasByteMenu(tMain, "Edit"));
       Assert.Null(tMain.CreateMDIChild(sDir + "missing.bin", FrmChildBase.ChildType.Binary));
       Assert.Equal(2, Tabs(tMain).TabCount);
+
+      // Closing the selected first tab shows the page that takes its place.
+      Tabs(tMain).SelectedIndex = 0;
+      tChild.Close();
+      Assert.True(Tabs(tMain).SelectedTab.Visible);
       tMain.Close();
     }
 
