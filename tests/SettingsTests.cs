@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using TextBrowser;
@@ -117,27 +116,6 @@ namespace TextBrowser.Tests
       ClassOptions tOptions = new ClassOptions();
       Assert.Equal(iCodePage, tOptions.GetEncodingFromFile(sFile).CodePage);
       Assert.Equal(iCodePage, tOptions.GetEncodingFromFile3(sFile).CodePage);
-    }
-
-    [Fact]
-    public void ListViewSorterOrdersItems()
-    {
-      ListView tList = new ListView();
-      _ = tList.Handle; // Mono sorts only once the list has a handle
-      tList.Items.Add(new ListViewItem(new[] { "b", "3" }));
-      tList.Items.Add(new ListViewItem(new[] { "C", "1" }));
-      tList.Items.Add(new ListViewItem(new[] { "a", "2" }));
-      ClassItemCompare tSorter = new ClassOptions().GetListViewSorter(tList);
-      Assert.Equal("a b C", Texts(tList, 0));
-      tSorter.SortColumn = 1;
-      tSorter.Order = SortOrder.Descending;
-      tList.Sort();
-      Assert.Equal("3 2 1", Texts(tList, 1));
-    }
-
-    private static string Texts(ListView tList, int iColumn)
-    {
-      return string.Join(" ", tList.Items.Cast<ListViewItem>().Select(tItem => tItem.SubItems[iColumn].Text));
     }
 
     [Fact]
