@@ -432,21 +432,18 @@ public class FrmChildMonitor : FrmChildBase
     public bool SaveContentDelg(string sFileName, bool bUseDefaultCharset)
     {
         FrmMessageBox tBox = new FrmMessageBox(Font, m_tLanguage, m_tOptions, this, true);
-        m_bIsModified = false;
 
         try
         {
             File.WriteAllBytes(sFileName, m_lbData.ToArray());
+            m_bIsModified = false;
             m_sFileName = sFileName;
             PerformUpdateTitles();
         }
         catch (Exception)
         {
+            // A failed save keeps the data, the file name and the modified flag.
             tBox.DoMessageBox(m_sMFailedToSave + ": " + sFileName, FrmMessageBox.MessageBoxType.MBT_ERROR);
-            m_lbData                = new List<byte>();
-            LisData.VirtualListSize = 0;
-            m_sFileName             = "";
-            PerformUpdateTitles();
             return false;
         }
 
@@ -506,6 +503,10 @@ public class FrmChildMonitor : FrmChildBase
                 PerformAddBytes();
                 break;
 
+            case FrmChildBase.ActionType.SetBytes:
+                PerformSetBytes();
+                break;
+
             case FrmChildBase.ActionType.UpdateListView:
                 SizeListViewColumns();
                 break;
@@ -513,7 +514,6 @@ public class FrmChildMonitor : FrmChildBase
             // These actions have no effect in the binary view.
             case FrmChildBase.ActionType.CopyPlainText:
             case FrmChildBase.ActionType.ChangeCharset:
-            case FrmChildBase.ActionType.SetBytes:
             default:
                 break;
         }

@@ -139,7 +139,7 @@ namespace TextBrowser.Tests
     }
 
     [Fact]
-    public void ExportToUnwritablePathShowsSaveError()
+    public void ExportOrSaveToUnwritablePathShowsSaveErrorAndKeepsTheData()
     {
       FrmChildMonitor tMonitor = NewMonitor(20);
       string sMessage = null;
@@ -154,6 +154,12 @@ namespace TextBrowser.Tests
         return true;
       });
       Assert.Equal("Failed to save file: /proc/MessagePrintTests.csv", sMessage);
+
+      Drive(() => tMonitor.SaveContent("/proc/MessagePrintTests.bin", false), 1, tForm => { sMessage = Message(tForm); return true; });
+      Assert.Equal("Failed to save file: /proc/MessagePrintTests.bin", sMessage);
+      string sFile = Temp("saved.bin", new byte[0]);
+      Assert.True(tMonitor.SaveContent(sFile, false));
+      Assert.Equal(Enumerable.Range(0, 20).Select(i => (byte)i), File.ReadAllBytes(sFile));
       tMonitor.Dispose();
     }
   }
