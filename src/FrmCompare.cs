@@ -117,15 +117,16 @@ namespace TextBrowser
 					if (m_sSourceFile != "" && m_sCompareFile != "")
 						MenClearAll_Click(sender, e);
 
+					// As with the open dialogs, a file name is only stored after a successful load.
 					if (m_sSourceFile == "")
 					{
-						m_sSourceFile = sFileName;
-						LoadContent(m_sSourceFile, EdtSourceText, false);
+						if (LoadContent(sFileName, EdtSourceText, false))
+							m_sSourceFile = sFileName;
 					}
 					else if (m_sCompareFile == "")
 					{
-						m_sCompareFile = sFileName;
-						LoadContent(m_sCompareFile, EdtCompareText, false);
+						if (LoadContent(sFileName, EdtCompareText, false))
+							m_sCompareFile = sFileName;
 					}
 
 					PerformUpdateTitles();
@@ -354,6 +355,12 @@ namespace TextBrowser
 
 		public void StartCompare()
 		{
+			// Ignored while a comparison is running, so that only one worker fills the list.
+			if (m_tThread != null && m_tThread.IsAlive)
+			{
+				return;
+			}
+
 			try
 			{
 				LisCompare.BeginUpdate();

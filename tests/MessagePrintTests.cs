@@ -123,6 +123,7 @@ namespace TextBrowser.Tests
       string sOne = Temp("one.txt", new byte[] { 65, 10, 66 });
       string sTwo = Temp("two.txt", new byte[] { 65, 10, 67 });
       List<string> slMessages = new List<string>();
+      List<int> ilRows = new List<int>();
 
       using (FrmCompare tCompare = new FrmCompare(tOptions.m_tFont, new ClassInit(true, ""), tOptions))
       {
@@ -131,11 +132,14 @@ namespace TextBrowser.Tests
         {
           Assert.True(tCompare.LoadContent(sOne, (TextBox)Field(tCompare, "EdtSourceText"), false));
           Assert.True(tCompare.LoadContent(sCompare, (TextBox)Field(tCompare, "EdtCompareText"), false));
-          Drive(tCompare.StartCompare, 1, tForm => { slMessages.Add(Message(tForm)); return true; });
+          // A second Compare while the first runs must not start a second worker.
+          Drive(() => { tCompare.StartCompare(); tCompare.StartCompare(); }, 1, tForm => { slMessages.Add(Message(tForm)); return true; });
+          ilRows.Add(((ListView)Field(tCompare, "LisCompare")).Items.Count);
         }
         tCompare.Close();
       }
       Assert.Equal(new[] { "Text is identical.", "Text is different." }, slMessages);
+      Assert.Equal(new[] { 0, 1 }, ilRows);
     }
 
     [Fact]
