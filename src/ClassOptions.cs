@@ -740,7 +740,10 @@ namespace TextBrowser
 
       try
       {
-        iDPIValue = (int)Graphics.FromHwnd(IntPtr.Zero).DpiX;
+        using (Graphics tGraphics = Graphics.FromHwnd(IntPtr.Zero))
+        {
+          iDPIValue = (int)tGraphics.DpiX;
+        }
       }
       catch (Exception)
       {
@@ -869,6 +872,11 @@ namespace TextBrowser
           if (baTemp[0] == 0xef && baTemp[1] == 0xbb && baTemp[2] == 0xbf)
         {
           return Encoding.UTF8;
+        }
+        else
+          if (baTemp[0] == 0xff && baTemp[1] == 0xfe && baTemp[2] == 0 && baTemp[3] == 0)
+        {
+          return Encoding.UTF32; // UTF-32LE
         }
         else
           if (baTemp[0] == 0xff && baTemp[1] == 0xfe)
