@@ -37,7 +37,7 @@ public class FrmChildMonitor : FrmChildBase
     private ToolStripMenuItem MenAddBytes;
     private ToolStripMenuItem MenDeleteBytes;
     private ListView       LisData;
-    private ColumnHeader   ColAdress;
+    private ColumnHeader   ColAddress;
     private ColumnHeader   ColData01;
     private ColumnHeader   ColData02;
     private ColumnHeader   ColData03;
@@ -291,7 +291,7 @@ public class FrmChildMonitor : FrmChildBase
         // Row n of the virtual list starts at byte n * m_iDataColumns. With 16 columns, row 2
         // covers bytes 32 to 47.
         int          iStartAddress = e.ItemIndex * m_iDataColumns;
-        ListViewItem tItemValue    = new ListViewItem();
+        ListViewItem tItemValue;
         string       sValue;
         string       sDisplay      = "";
 
@@ -302,17 +302,17 @@ public class FrmChildMonitor : FrmChildBase
             if (iStartAddress < m_lbData.Count)
             {
                 sValue  = GetDataValue(m_lbData[iStartAddress]);
-                byte bx = m_lbData[iStartAddress];
+                byte bValue = m_lbData[iStartAddress];
 
                 // Control bytes below 32 are shown as "_". Other values are cast straight to a
                 // char, so 0xE9 becomes U+00E9 whatever the file's charset.
-                if (bx < 32)
+                if (bValue < 32)
                 {
                     sDisplay += "_";
                 }
                 else
                 {
-                    sDisplay += ((char)bx).ToString();
+                    sDisplay += ((char)bValue).ToString();
                 }
             }
             else
@@ -1405,7 +1405,7 @@ public class FrmChildMonitor : FrmChildBase
         this.MenOptions    = new System.Windows.Forms.ToolStripMenuItem();
         this.MenLanguage   = new System.Windows.Forms.ToolStripMenuItem();
         this.LisData       = new System.Windows.Forms.ListView();
-        this.ColAdress     = new System.Windows.Forms.ColumnHeader();
+        this.ColAddress    = new System.Windows.Forms.ColumnHeader();
         this.ColData01     = new System.Windows.Forms.ColumnHeader();
         this.ColData02     = new System.Windows.Forms.ColumnHeader();
         this.ColData03     = new System.Windows.Forms.ColumnHeader();
@@ -1618,7 +1618,7 @@ public class FrmChildMonitor : FrmChildBase
 
         // LisData
         this.LisData.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-        this.ColAdress,
+        this.ColAddress,
         this.ColData01,
         this.ColData02,
         this.ColData03,
@@ -1651,9 +1651,9 @@ public class FrmChildMonitor : FrmChildBase
         this.LisData.DoubleClick += new System.EventHandler(this.MenSetBytes_Click);
         this.LisData.KeyUp += new System.Windows.Forms.KeyEventHandler(this.LisData_KeyUp);
 
-        // ColAdress
-        this.ColAdress.Text = "Address";
-        this.ColAdress.Width = 100;
+        // ColAddress
+        this.ColAddress.Text = "Address";
+        this.ColAddress.Width = 100;
 
         // ColData01
         this.ColData01.Text = "+0";

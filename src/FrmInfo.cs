@@ -44,8 +44,6 @@ namespace TextBrowser
       //
       InitializeComponent();
 
-      Font tControlsFont = new Font(tFont.Name, this.Font.Size, tFont.Style);
-
       m_tLanguage = tLanguage;
       m_tOptions = tOptions;
       this.Font = tFont;
