@@ -967,32 +967,32 @@ namespace TextBrowser
 
     public string GetCharsetEncodingName(string sCharset)
     {
-      string sDisplayName;
+      string sEncodingName;
 
       if (sCharset == "" || sCharset == TEXTBROWSER_CHARSET_SYSTEMDEF)
       {
-        sDisplayName = Encoding.Default.BodyName;
+        sEncodingName = Encoding.Default.BodyName;
       }
       else
       {
-        sDisplayName = CheckCharset(sCharset);
+        sEncodingName = CheckCharset(sCharset);
       }
 
-      return sDisplayName;
+      return sEncodingName;
     }
 
     /// <summary>
-    /// Encoding.UTF8 writes a byte order mark, so without bWriteUFT8Bom a UTF8Encoding without the
+    /// Encoding.UTF8 writes a byte order mark, so without bWriteUTF8Bom a UTF8Encoding without the
     /// preamble is used instead.
     /// </summary>
-    public Encoding GetCharsetEncoding(string sCharset, bool bWriteUFT8Bom)
+    public Encoding GetCharsetEncoding(string sCharset, bool bWriteUTF8Bom)
     {
       Encoding tEncoding;
 
       try
       {
         tEncoding = Encoding.GetEncoding(sCharset);
-        if (tEncoding == Encoding.UTF8 && !bWriteUFT8Bom)
+        if (tEncoding == Encoding.UTF8 && !bWriteUTF8Bom)
         {
           tEncoding = new UTF8Encoding(false);
         }
@@ -1294,16 +1294,16 @@ namespace TextBrowser
     {
       // Keeps copies of the images, since the list is cleared after the size change and refilled
       // from these.
-      ImageList tFoundImageList = new ImageList();
+      ImageList tCopyImageList = new ImageList();
       int iNewWidth;
       int iNewHeight;
 
-      tFoundImageList.ImageSize = tDestImageList.ImageSize;
-      tFoundImageList.TransparentColor = tDestImageList.TransparentColor;
-      tFoundImageList.ColorDepth = tDestImageList.ColorDepth;
+      tCopyImageList.ImageSize = tDestImageList.ImageSize;
+      tCopyImageList.TransparentColor = tDestImageList.TransparentColor;
+      tCopyImageList.ColorDepth = tDestImageList.ColorDepth;
       for (int iImg = 0; iImg < tDestImageList.Images.Count; iImg++)
       {
-        tFoundImageList.Images.Add(tDestImageList.Images[iImg]);
+        tCopyImageList.Images.Add(tDestImageList.Images[iImg]);
       }
       iNewWidth = iWidthDest;
       iNewHeight = iHeightDest;
@@ -1311,18 +1311,18 @@ namespace TextBrowser
       if (iNewWidth > 256)
       {
         iNewWidth = 256;
-        iNewHeight = (int)(iNewWidth * ((double)iHeightDest / (double)iWidthDest));
+        iNewHeight = (int)(iNewWidth * ((double)iHeightDest / iWidthDest));
       }
       if (iNewHeight > 256)
       {
         iNewHeight = 256;
-        iNewWidth = (int)(iNewHeight * ((double)iWidthDest / (double)iHeightDest));
+        iNewWidth = (int)(iNewHeight * ((double)iWidthDest / iHeightDest));
       }
       tDestImageList.ImageSize = new Size(iNewWidth, iNewHeight);
       tDestImageList.Images.Clear();
-      for (int iImg = 0; iImg < tFoundImageList.Images.Count; iImg++)
+      for (int iImg = 0; iImg < tCopyImageList.Images.Count; iImg++)
       {
-        tDestImageList.Images.Add(tFoundImageList.Images[iImg]);
+        tDestImageList.Images.Add(tCopyImageList.Images[iImg]);
       }
     }
 

@@ -89,7 +89,7 @@ namespace TextBrowser
 		private void MenCopyTable_Click(object sender, System.EventArgs e)
 		{
 			// variables
-			string strTmp = "";
+			string sTable = "";
 
 			// loop all rows
 			for(int iPos=0;iPos<this.LisValues.Items.Count;iPos++)
@@ -98,23 +98,23 @@ namespace TextBrowser
 				for(int iCol=0;iCol<4;iCol++)
 				{
 					// add the column
-					strTmp += this.LisValues.Items[iPos].SubItems[iCol].Text;
+					sTable += this.LisValues.Items[iPos].SubItems[iCol].Text;
 					
 					// if not last column add tab
 					if(iCol != 3)
 					{
 						// Columns are joined by tabs with none after the last one. Each of the 256
 						// rows ends with the program line feed.
-						strTmp += "\t";
+						sTable += "\t";
 					}
 				}
 	
 				// add line feed
-				strTmp += ClassOptions.TEXTBROWSER_LINEFEED;
+				sTable += ClassOptions.TEXTBROWSER_LINEFEED;
 			}
 			
 			// copy to clipboard
-			Clipboard.SetText(strTmp);
+			Clipboard.SetText(sTable);
 		}
 		#endregion
 		#region private void MenCopyValue_Click(object sender, System.EventArgs e)

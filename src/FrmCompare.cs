@@ -506,10 +506,10 @@ namespace TextBrowser
 			{
 				LisCompare.BeginUpdate();
 				iListWidth = LisCompare.Width - m_tOptions.CalcDPIValue(30);
-				LisCompare.Columns[ClassOptions.TEXTBROWSER_COMPARECOL_LINE].Width = (int)((double)iListWidth * 0.15);
+				LisCompare.Columns[ClassOptions.TEXTBROWSER_COMPARECOL_LINE].Width = (int)(iListWidth * 0.15);
 				// The width left after the DPI-scaled margin is split 15/85. For 700, that gives
 				// 105 and 595.
-				LisCompare.Columns[ClassOptions.TEXTBROWSER_COMPARECOL_DIFFERENCE].Width = (int)((double)iListWidth * 0.85);
+				LisCompare.Columns[ClassOptions.TEXTBROWSER_COMPARECOL_DIFFERENCE].Width = (int)(iListWidth * 0.85);
 				LisCompare.EndUpdate();
 			}
 		}
