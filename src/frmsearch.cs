@@ -325,7 +325,7 @@ namespace TextBrowser
     private void LisFiles_DoubleClick(object sender, System.EventArgs e)
     {
       // Check pointer, anything selected
-      if (LoadFileDelegate == null || LisFiles.SelectedItems == null | LisFiles.SelectedItems.Count <= 0)
+      if (LoadFileDelegate == null || LisFiles.SelectedItems == null || LisFiles.SelectedItems.Count <= 0)
         return;
 
       // Get path from second column
@@ -342,7 +342,7 @@ namespace TextBrowser
     private void PopOpenExternal_Click(object sender, System.EventArgs e)
     {
       // Check anything selected
-      if (LisFiles.SelectedItems == null | LisFiles.SelectedItems.Count <= 0)
+      if (LisFiles.SelectedItems == null || LisFiles.SelectedItems.Count <= 0)
         return;
 
       // Get path from second column
@@ -647,11 +647,9 @@ namespace TextBrowser
       ChkSubfolders.Text = m_tLanguage.EntryGetString("FrmSearch.ChkSubfolders", "Sub-folders");
 
       // List view textsColumns
-      LisFiles.Columns[0].Text = m_tLanguage.EntryGetString("FrmSearch.LisFiles0", "Name");
-      // These use fixed indexes 0 to 2 while other code uses the column constants, so the two must
-      // agree.
-      LisFiles.Columns[1].Text = m_tLanguage.EntryGetString("FrmSearch.LisFiles1", "Path");
-      LisFiles.Columns[2].Text = m_tLanguage.EntryGetString("FrmSearch.LisFiles2", "Text");
+      LisFiles.Columns[ClassOptions.TEXTBROWSER_SEARCHCOL_NAME].Text = m_tLanguage.EntryGetString("FrmSearch.LisFiles0", "Name");
+      LisFiles.Columns[ClassOptions.TEXTBROWSER_SEARCHCOL_PATH].Text = m_tLanguage.EntryGetString("FrmSearch.LisFiles1", "Path");
+      LisFiles.Columns[ClassOptions.TEXTBROWSER_SEARCHCOL_TEXT].Text = m_tLanguage.EntryGetString("FrmSearch.LisFiles2", "Text");
 
       // Buttons
       BtnCancel.Text = m_tLanguage.EntryGetString("FrmSearch.BtnCancel", "Cancel");
